@@ -256,7 +256,7 @@ namespace O.Menu.Trade.FutureIns
                         // First tries the configured default buy price without a fallback. If the
                         // service reports it cannot operate, or the price is not positive, the
                         // overload below is used instead.
-                        price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.Buy, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, ref canOperate);
+                        price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.Buy, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, out canOperate);
                         if ((canOperate == false || price <= 0))
                         {
                             price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.Buy, 0, context.Stock.ReportCode, context.Stock.MarketNo);
@@ -274,7 +274,7 @@ namespace O.Menu.Trade.FutureIns
                         bool canOperate = false;
                         // Same two-step lookup as the buy side, but with the default sell price
                         // type.
-                        price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultSellPriceType, BuySell.Sell, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, ref canOperate);
+                        price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultSellPriceType, BuySell.Sell, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, out canOperate);
                         if ((canOperate == false || price <= 0))
                         {
                             price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultSellPriceType, BuySell.Sell, 0, context.Stock.ReportCode, context.Stock.MarketNo);

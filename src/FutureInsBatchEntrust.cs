@@ -96,7 +96,7 @@ namespace O.Menu.Trade.FutureIns
                     // Match on both report code and market number; the same report code may appear
                     // in more than one market.
                     if (pankouStock.ReportCode == prv.Stock.ReportCode && pankouStock.MarketNo == prv.Stock.MarketNo)
-                        prv.EntrustPrice = price;
+                        prv.EntrustPrice = (decimal)price;
                 });
                 // Prices were changed in place, so the summary is rebuilt before the grid is
                 // refreshed; otherwise totals would still show the old prices.

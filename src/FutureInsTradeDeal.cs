@@ -6,6 +6,7 @@ using O.Common.GlobalContext;
 using O.BizControl.BaseControl;
 using O.BizCommon.Cache;
 using O.BizCommon.DerCache;
+using IClientCacheReader = O.BizCommon.Cache.IClientCacheReader;
 
 namespace O.Menu.Trade.FutureIns
 {

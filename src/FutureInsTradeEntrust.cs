@@ -5,6 +5,7 @@ using O.Common.GlobalContext;
 using O.DerCommon;
 using O.BizCommon.Cache;
 using O.BizCommon.DerCache;
+using IClientCacheReader = O.BizCommon.Cache.IClientCacheReader;
 
 using O.Common.Public;
 using O.BizControl.GridControls;

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using O.BizCommon.Cache;
 using O.BizCommon.DerCache;
+using IClientCacheReader = O.BizCommon.Cache.IClientCacheReader;
 using O.BizControl.BaseControl;
 using O.BizControl.Derivative;
 using O.BizControl.GridControls;
@@ -123,6 +124,7 @@ namespace O.Menu.Trade.FutureIns
             pankou.Init();
 
             insQryPanel.InsPanelType = InsPanelType.最新指令界面;
+            insQryPanel.CacheFiltering += insQryPanel_CacheFiltering;
             insQryPanel.Init();
             _presenter.AsyncRefreshLocalParams();
             insQryPanel.InsTradeMode = true;
@@ -152,6 +154,7 @@ namespace O.Menu.Trade.FutureIns
             insQryPanel.InsTradeGridDoubleClickEvent += new Action<object, IFuturePackageInsViewEntity>(insQryPanel_InsTradeGridDoubleClickEvent);
             orderPanel.OrderPanelContractChangeEvent += new OrderPanel.OrderPanelContractChangeDel(orderPanel_OrderPanelContractChangeEvent);
             orderPanel.FutureInsOptionChangedEvent += new OrderPanel.FutureInsOptionChanged(orderPanel_FutureInsOptionChangedEvent);
+            orderPanel.OrderPanelFundChangeEvent += SetImportOption;
 
             // The open-orders tab shows only entries that pass orderQryPanel_CacheFiltering.
             orderQryPanel.CacheFiltering += new Predicate<IFutureEntrustCache>(orderQryPanel_CacheFiltering);

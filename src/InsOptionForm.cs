@@ -131,7 +131,7 @@ namespace O.Menu.Trade.FutureIns
                 // appended.
                 switch (val.DefaultHandNumSetDimension)
                 {
-                    case DefaultHandNumSetDimension.ReportCode:
+                    case DefaultHandNumSetDimension.Future:
                         var f = dSource.FirstOrDefault(p => p.ReportCode == val.ReportCode);
                         if (f != null)
                         {

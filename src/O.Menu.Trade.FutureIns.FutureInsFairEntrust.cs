@@ -15,6 +15,7 @@ using O.Common.LogicServiceDE;
 using O.BizCommon.Cache;
 using O.Menu.Ins.DerCommon;
 using O.BizCommon.DerCache;
+using IClientCacheReader = O.BizCommon.Cache.IClientCacheReader;
 using O.BizControl.BaseControl;
 using O.Common.Thread;
 

@@ -1003,10 +1003,10 @@ namespace O.Menu.Trade.FutureIns
                     InsAmount = NumberHelper.DoubleDivision(EnableAmount, dParts, 0, RoundMode.进一);
                     break;
                 case EntrustNumFloat.四舍五入:
-                    InsAmount = NumberHelper.DoubleDivision(EnableAmount, dParts, 0, RoundMode.舍去);
+                    InsAmount = NumberHelper.DoubleDivision(EnableAmount, dParts, 0, RoundMode.四舍五入);
                     break;
                 case EntrustNumFloat.舍去:
-                    InsAmount = NumberHelper.DoubleDivision(EnableAmount, dParts, 0, RoundMode.四舍五入);
+                    InsAmount = NumberHelper.DoubleDivision(EnableAmount, dParts, 0, RoundMode.舍去);
                     break;
             }
         }

@@ -762,5 +762,82 @@ namespace O.Menu.Trade.FutureIns.Properties
                 return ResourceManager.GetString("错误的投资类型{0}", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   查找类似 后台任务执行出错 的本地化字符串。
+        /// </summary>
+        internal static string CALLBACK
+        {
+            get
+            {
+                return ResourceManager.GetString("CALLBACK", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 期货3指令交易界面委托五档 的本地化字符串。
+        /// </summary>
+        internal static string 期货3指令交易界面委托五档
+        {
+            get
+            {
+                return ResourceManager.GetString("期货3指令交易界面委托五档", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 期货3指令交易界面成交表格 的本地化字符串。
+        /// </summary>
+        internal static string 期货3指令交易界面成交表格
+        {
+            get
+            {
+                return ResourceManager.GetString("期货3指令交易界面成交表格", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 获取默认委托价格失败 的本地化字符串。
+        /// </summary>
+        internal static string 获取默认委托价格失败
+        {
+            get
+            {
+                return ResourceManager.GetString("获取默认委托价格失败", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 未成交 的本地化字符串。
+        /// </summary>
+        internal static string 未成交
+        {
+            get
+            {
+                return ResourceManager.GetString("未成交", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 成交 的本地化字符串。
+        /// </summary>
+        internal static string 成交
+        {
+            get
+            {
+                return ResourceManager.GetString("成交", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   查找类似 全部 的本地化字符串。
+        /// </summary>
+        internal static string 全部
+        {
+            get
+            {
+                return ResourceManager.GetString("全部", resourceCulture);
+            }
+        }
     }
 }

@@ -1,0 +1,34 @@
+// Stand-in for the trading client: loads the stand-in server's data, registers the services the module
+// asks for and opens the menu named on the command line in a window.
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace O.Host
+{
+    public static class Program
+    {
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.Run(OpenMenu(args.Length > 0 ? args[0] : "FutureInsTradeView"));
+        }
+
+        /// <summary>
+        /// Starts the stand-in server on the data beside the program and builds a window holding the
+        /// module's control of the given name (short or full).
+        /// </summary>
+        public static Form OpenMenu(string name)
+        {
+            O.Stubs.StubServer.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ServerData.xml"));
+            Type type = typeof(O.Menu.Trade.FutureIns.FutureInsTradeView).Assembly.GetType(name.Contains(".") ? name : "O.Menu.Trade.FutureIns." + name, true);
+            Control menu = (Control)Activator.CreateInstance(type);
+            menu.Dock = DockStyle.Fill;
+            Form form = new Form { Text = name, Size = new Size(1280, 800) };
+            form.Controls.Add(menu);
+            return form;
+        }
+    }
+}
