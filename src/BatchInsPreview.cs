@@ -172,7 +172,7 @@ namespace O.Menu.Trade.FutureIns
                     Buysell = service.GetBuySell(s.EntrustDirection),
                     UnEntrustAmount = (decimal)FutureInsUtil.LotsLeft(s)
                 };
-                if (row.Stock != null)
+                if (row.Future != null)
                     row.Scale = service.GetContractScale(s.MarketNo, s.ReportCode);
                 return row;
             }).ToList();

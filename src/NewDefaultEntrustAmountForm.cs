@@ -159,7 +159,7 @@ namespace O.Menu.Trade.FutureIns
                 }
                 else if (setD.Key == DefaultHandNumSetDimension.Future)
                 {
-                    var fut = GContext.Get<IClientCacheReader>().Future.GetPK(cmb代码.StandardContract.MarketNo,
+                    var fut = cmb代码.StandardContract == null ? null : GContext.Get<IClientCacheReader>().Future.GetPK(cmb代码.StandardContract.MarketNo,
                         cmb代码.StandardContract.ReportCode, false);
                     // The contract must exist in the client cache and pass the service's validity
                     // check before the lot cap is tested.

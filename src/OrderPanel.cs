@@ -1964,9 +1964,9 @@ namespace O.Menu.Trade.FutureIns
                     return;
                 // The label shows the comparison sign for the current limit direction.
                 if (value)
-                    labPriceCmpDir.Text = "≤";
-                else
                     labPriceCmpDir.Text = "≥";
+                else
+                    labPriceCmpDir.Text = "≤";
 
                 _priceLimitDir = value;
             }

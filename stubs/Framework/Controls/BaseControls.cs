@@ -42,6 +42,13 @@ namespace O.BizControl.BaseControl
         public UserctrlBackColorEnums BackColorStyle { get; set; }
         public FontSizeType FontSizeType { get; set; }
 
+        /// <summary>
+        /// The designers lay the children out for the client's font at 96 dpi; Mono's stand-in font is
+        /// larger and would scale the children but not the docked control that holds them, cutting off
+        /// its buttons, so the designed layout is kept.
+        /// </summary>
+        protected override bool ScaleChildren { get { return false; } }
+
         /// <summary>Raises HSValidating; the button of a validation group calls this for each member.</summary>
         public virtual void RaiseHSValidating(HSValidatingEventArgs e)
         {

@@ -188,6 +188,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (g.IsCurrentCellDirty && g.CurrentCell is DataGridViewCheckBoxCell) g.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
+            // Mono toggles a check box on its content click without raising CurrentCellDirtyStateChanged.
+            g.CellContentClick += (s, e) =>
+            {
+                if (g.IsCurrentCellInEditMode && g.CurrentCell is DataGridViewCheckBoxCell) g.EndEdit();
+            };
             g.CellValueChanged += (s, e) =>
             {
                 if (_updating || e.RowIndex < 0 || e.ColumnIndex < 0) return;
