@@ -25,8 +25,9 @@ namespace O.Host
             O.Stubs.StubServer.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ServerData.xml"));
             Type type = typeof(O.Menu.Trade.FutureIns.FutureInsTradeView).Assembly.GetType(name.Contains(".") ? name : "O.Menu.Trade.FutureIns." + name, true);
             Control menu = (Control)Activator.CreateInstance(type);
+            // The window is at least as large as the control was designed, so no part lies outside it.
+            Form form = new Form { Text = name, ClientSize = new Size(Math.Max(1260, menu.Width), Math.Max(760, menu.Height)) };
             menu.Dock = DockStyle.Fill;
-            Form form = new Form { Text = name, Size = new Size(1280, 800) };
             form.Controls.Add(menu);
             return form;
         }
