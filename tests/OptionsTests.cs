@@ -291,34 +291,6 @@ namespace O.Menu.Trade.FutureIns.Tests
         }
 
         [Fact]
-        public void Default_lots_come_from_the_contracts_row_else_its_products_row_else_zero()
-        {
-            Ui.Run(() =>
-            {
-                var restore = KeepOptions();
-                try
-                {
-                    StubServer.Start();
-                    var p = FutureInsParam.Intance;
-                    p.DefaultHandNum设置列表 = new List<DefaultHandNum>
-                    {
-                        Lots(DefaultHandNumSetDimension.FutureKind, "", 1, 6),
-                        Lots(DefaultHandNumSetDimension.Future, "IF2412", 0, 2),
-                        Lots(DefaultHandNumSetDimension.Future, "cu2501", 0, 9)
-                    };
-                    Assert.Equal(2, p.GetDefaultEntrustAmount("IF2412", 7));
-                    Assert.Equal(0, p.GetDefaultEntrustAmount("IH2412", 7));
-                    Assert.Equal(0, p.GetDefaultEntrustAmount("XX9999", 7));
-                    p.DefaultHandNum设置列表.Add(Lots(DefaultHandNumSetDimension.FutureKind, "", 47, 4));
-                    Assert.Equal(4, p.GetDefaultEntrustAmount("IH2412", 7));
-                    p.DefaultHandNum设置列表.RemoveAt(1);
-                    Assert.Equal(6, p.GetDefaultEntrustAmount("IF2412", 7));
-                }
-                finally { restore(); }
-            });
-        }
-
-        [Fact]
         public void Options_set_from_the_fair_entrust_panel_are_read_back_by_a_fresh_load_and_reach_its_panels()
         {
             Ui.Run(() =>

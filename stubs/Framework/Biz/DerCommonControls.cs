@@ -125,16 +125,6 @@ namespace O.DerCommon
 
     public partial class FutureDirectionEnventArgs : EventArgs
     {
-        public FutureDirectionEnventArgs(int buySell, int openClose)
-        {
-            BuySell = buySell;
-            OpenClose = openClose;
-        }
-
-        /// <summary>0 buy, 1 sell.</summary>
-        public int BuySell { get; private set; }
-        /// <summary>2 open, 3 close.</summary>
-        public int OpenClose { get; private set; }
     }
 
     /// <summary>
@@ -195,7 +185,7 @@ namespace O.DerCommon
                 _buySell = value;
                 ShowState();
                 if (BuySellChangedEvent != null)
-                    BuySellChangedEvent(this, new FutureDirectionEnventArgs(_buySell, _openClose));
+                    BuySellChangedEvent(this, new FutureDirectionEnventArgs());
             }
         }
 
@@ -209,7 +199,7 @@ namespace O.DerCommon
                 _openClose = value;
                 ShowState();
                 if (OpenCloseChangedEvent != null)
-                    OpenCloseChangedEvent(this, new FutureDirectionEnventArgs(_buySell, _openClose));
+                    OpenCloseChangedEvent(this, new FutureDirectionEnventArgs());
             }
         }
 
@@ -263,7 +253,6 @@ namespace O.DerCommon
         {
             public char InvestType { get; set; }
             public string InvestTypeName { get; set; }
-            public FutureInvestType FutureInvestType { get; set; }
         }
 
         public ComboInvestType()
@@ -286,7 +275,7 @@ namespace O.DerCommon
         public void RefreshData()
         {
             DataSource = new[] { FutureInvestType.投机, FutureInvestType.保值, FutureInvestType.套利 }
-                .Select(t => new InvestTypeItem { InvestType = FutureCommonService.GetService().GetInvestType(t), InvestTypeName = t.ToString(), FutureInvestType = t })
+                .Select(t => new InvestTypeItem { InvestType = FutureCommonService.GetService().GetInvestType(t), InvestTypeName = t.ToString() })
                 .ToList();
         }
 

@@ -40,10 +40,10 @@ namespace O.BizControl.BaseControl
             return show();
         }
 
-        private static DialogResult Box(IWin32Window owner, string kind, string payload, string text, string caption,
+        private static DialogResult Box(IWin32Window owner, string kind, string text, string caption,
             MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def = MessageBoxDefaultButton.Button1)
         {
-            var answer = Ask(kind, payload);
+            var answer = Ask(kind, text);
             if (answer.HasValue)
                 return answer.Value;
             return OnUi(owner, () => MessageBox.Show(owner, text ?? string.Empty, caption, buttons, icon, def));
@@ -56,12 +56,12 @@ namespace O.BizControl.BaseControl
 
         public static void ShowTips(IWin32Window owner, string message, bool focused)
         {
-            Box(owner, "ShowTips", message, message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Box(owner, "ShowTips", message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         public static void ShowError(IWin32Window owner, string message)
         {
-            Box(owner, "ShowError", message, message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Box(owner, "ShowError", message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public static void ShowException(IWin32Window owner, Exception ex)
@@ -86,13 +86,13 @@ namespace O.BizControl.BaseControl
                 text += Environment.NewLine + ex.InnerException.Message;
             if (!string.IsNullOrEmpty(caption))
                 text = caption + Environment.NewLine + text;
-            Box(owner, "ShowException", text, text, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            Box(owner, "ShowException", text, "异常", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public static bool ShowConfirmYesNo(IWin32Window owner, string message, FocusedMessageBoxButton focusedButton,
             bool focused, string caption, bool showCheck, int autoCloseSeconds)
         {
-            var r = Box(owner, "ShowConfirmYesNo", message, message, caption ?? "确认", MessageBoxButtons.YesNo,
+            var r = Box(owner, "ShowConfirmYesNo", message, caption ?? "确认", MessageBoxButtons.YesNo,
                 MessageBoxIcon.Question,
                 focusedButton == FocusedMessageBoxButton.No ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1);
             return r == DialogResult.Yes || r == DialogResult.OK;

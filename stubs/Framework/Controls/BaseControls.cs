@@ -12,8 +12,8 @@ namespace O.BizControl.BaseControl
     public enum SeparateDirection { Horizontal, Vertical }
     public enum EButtonTypeH30 { Normal, Primary, Order, 动态, 委托, 蓝底白字, 灰底灰字, 蓝色, 灰色 }
     public enum SkinType { 默认 }
-    public enum LineType { 横, 竖 }
-    public enum FontSizeType { Normal, Control, Small, Big }
+    public enum LineType { 横 }
+    public enum FontSizeType { Normal, Control, Small }
     public enum OperateRight { Normal, ReadOnly }
     public enum PictureBoxBackColorStyle { Transparent, Summary, TaskWnd_BackColor_FillColor }
     public enum OUsableRange { Enable, Disable }
@@ -34,7 +34,7 @@ namespace O.BizControl.BaseControl
     {
         public enum UserctrlBackColorEnums { Normal, Transparent }
 
-        private readonly List<KeyValuePair<Timer, Action>> _autoRun = new List<KeyValuePair<Timer, Action>>();
+        private readonly List<Timer> _autoRun = new List<Timer>();
 
         public event EventHandler<HSValidatingEventArgs> HSValidating;
 
@@ -60,14 +60,8 @@ namespace O.BizControl.BaseControl
         {
             var timer = new Timer { Interval = Math.Max(1, ms) };
             timer.Tick += (s, e) => { if (Visible && !IsDisposed) RunAutoRun(handler); };
-            _autoRun.Add(new KeyValuePair<Timer, Action>(timer, handler));
+            _autoRun.Add(timer);
             timer.Start();
-        }
-
-        /// <summary>Runs every registered auto-run handler once, as a timer tick would.</summary>
-        public void RunAutoRunHandlers()
-        {
-            foreach (var p in _autoRun.ToArray()) RunAutoRun(p.Value);
         }
 
         private static void RunAutoRun(Action handler)
@@ -79,7 +73,7 @@ namespace O.BizControl.BaseControl
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-                foreach (var p in _autoRun) p.Key.Dispose();
+                foreach (var t in _autoRun) t.Dispose();
             _autoRun.Clear();
             base.Dispose(disposing);
         }
@@ -91,9 +85,6 @@ namespace O.BizControl.BaseControl
         public virtual void RefreshData() { }
         public virtual void ReveiceMessage(string topicName, byte[] message) { }
         protected virtual void OnPluginClosed(EventArgs e) { }
-
-        /// <summary>The host calls this when it closes the menu.</summary>
-        public void ClosePlugin() { OnPluginClosed(EventArgs.Empty); }
     }
 
     public partial class OLabel : Label

@@ -6,19 +6,18 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum DefaultBoolean { True, False, Default }
-    public enum FormatType { None, Numeric, DateTime, Custom }
+    public enum DefaultBoolean { True, False }
+    public enum FormatType { None, Numeric }
 
     public partial class FormatInfo
     {
         public FormatType FormatType { get; set; }
-        public string FormatString { get; set; }
     }
 }
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum BorderStyles { Default, NoBorder, Simple, Flat }
+    public enum BorderStyles { Default, Simple }
 }
 
 namespace DevExpress.XtraEditors.Repository
@@ -46,9 +45,6 @@ namespace DevExpress.XtraTab
 
     public partial class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page) { PrevPage = prevPage; Page = page; }
-        public XtraTabPage PrevPage { get; private set; }
-        public XtraTabPage Page { get; private set; }
     }
 
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
@@ -96,9 +92,8 @@ namespace DevExpress.XtraTab
         {
             var page = SelectedTab as XtraTabPage;
             if (page == _reported) return;
-            var prev = _reported;
             _reported = page;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs());
         }
     }
 }
@@ -190,34 +185,19 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Default, Never }
 
     public partial class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
-            FocusedRowHandle = focusedRowHandle;
-        }
-
-        public int PrevFocusedRowHandle { get; private set; }
-        public int FocusedRowHandle { get; private set; }
     }
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
     public partial class CellValueChangedEventArgs : EventArgs
     {
-        public CellValueChangedEventArgs(int rowHandle, Columns.GridColumn column, object value)
-        {
-            RowHandle = rowHandle;
-            Column = column;
-            Value = value;
-        }
+        public CellValueChangedEventArgs(Columns.GridColumn column) { Column = column; }
 
-        public int RowHandle { get; private set; }
         public Columns.GridColumn Column { get; private set; }
-        public object Value { get; private set; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -225,16 +205,14 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Asks for the editor of a cell; a handler may set RepositoryItem.</summary>
     public partial class CustomRowCellEditEventArgs : EventArgs
     {
-        public CustomRowCellEditEventArgs(int rowHandle, Columns.GridColumn column, object cellValue)
+        public CustomRowCellEditEventArgs(int rowHandle, Columns.GridColumn column)
         {
             RowHandle = rowHandle;
             Column = column;
-            CellValue = cellValue;
         }
 
         public int RowHandle { get; private set; }
         public Columns.GridColumn Column { get; private set; }
-        public object CellValue { get; private set; }
         public XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; }
     }
 
@@ -245,15 +223,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowHorizontalLines { get; set; }
         public DevExpress.Utils.DefaultBoolean ShowVerticalLines { get; set; }
-        public bool ShowGroupPanel { get; set; }
     }
 
     /// <summary>A view of a GridControl's data.</summary>
     public partial class BaseView : Component, ISupportInitialize
     {
         private GridControl _gridControl;
-
-        public event EventHandler DoubleClick;
 
         public string Name { get; set; }
 
@@ -272,11 +247,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         protected virtual void OnGridControlAttached(GridControl grid) { }
 
-        protected void RaiseDoubleClick(EventArgs e)
-        {
-            DoubleClick?.Invoke(this, e);
-        }
-
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }
@@ -284,10 +254,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
+    /// <summary>Kept because src names this namespace in a using.</summary>
     public partial class GridHitInfo
     {
-        public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
-        public bool InRow { get; set; }
-        public Columns.GridColumn Column { get; set; }
     }
 }

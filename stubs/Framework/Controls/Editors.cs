@@ -28,7 +28,7 @@ namespace O.BizControl.BaseControl
             Controls.Add(label);
             Size = new Size(180, 28);
             numeric.ValueChanged += (s, e) => { if (!_syncing) Value = numeric.Value; };
-            numeric.BeforeUpDown = isUp => BeforeUpDownEvent?.Invoke(this, new HSUCF.Controls.UpDownEventArgs(isUp));
+            numeric.BeforeUpDown = () => BeforeUpDownEvent?.Invoke(this, new HSUCF.Controls.UpDownEventArgs());
             numeric.KeyDown += (s, e) => OnKeyDown(e);
             numeric.MouseDown += (s, e) => OnMouseDown(e);
             numeric.MouseUp += (s, e) => OnMouseUp(e);
@@ -47,7 +47,7 @@ namespace O.BizControl.BaseControl
                 bool changed = v != _value;
                 _value = v;
                 ShowValue();
-                if (changed) OnValueChanged(EventArgs.Empty);
+                if (changed) ValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -91,11 +91,6 @@ namespace O.BizControl.BaseControl
             base.RaiseHSValidating(e);
         }
 
-        protected virtual void OnValueChanged(EventArgs e)
-        {
-            ValueChanged?.Invoke(this, e);
-        }
-
         private decimal Clamp(decimal v)
         {
             if (_maxAllow && v > _maximum) v = _maximum;
@@ -128,17 +123,17 @@ namespace O.BizControl.BaseControl
         /// <summary>The inner box; reports a step before it is applied.</summary>
         protected partial class UpDown : NumericUpDown
         {
-            public Action<bool> BeforeUpDown;
+            public Action BeforeUpDown;
 
             public override void UpButton()
             {
-                BeforeUpDown?.Invoke(true);
+                BeforeUpDown?.Invoke();
                 base.UpButton();
             }
 
             public override void DownButton()
             {
-                BeforeUpDown?.Invoke(false);
+                BeforeUpDown?.Invoke();
                 base.DownButton();
             }
         }
@@ -195,15 +190,12 @@ namespace O.BizControl.BaseControl
     /// <summary>
     /// A button that, with EnabledValidate, raises HSValidating on each control registered with
     /// SetValidateGroup for its ValidateGroup before the click; on the first failure it shows the error
-    /// through ShowValidateError (OMsgBoxUtility.ShowTips by default), focuses that control and does not raise Click.
+    /// with OMsgBoxUtility.ShowTips, focuses that control and does not raise Click.
     /// </summary>
     public partial class OFlatButtonH30 : Button
     {
         private readonly List<KeyValuePair<Control, string>> _groups = new List<KeyValuePair<Control, string>>();
         private readonly Dictionary<Control, string> _failTexts = new Dictionary<Control, string>();
-
-        /// <summary>Shows a validation error (owner form, message): OMsgBoxUtility.ShowTips unless replaced.</summary>
-        public static Action<IWin32Window, string> ShowValidateError = (owner, text) => OMsgBoxUtility.ShowTips(owner, text);
 
         public EButtonTypeH30 EButtonType { get; set; }
         public bool EnabledValidate { get; set; }
@@ -232,7 +224,7 @@ namespace O.BizControl.BaseControl
                 if (e.Result) continue;
                 string text = e.ErrorMessage;
                 if (string.IsNullOrEmpty(text)) _failTexts.TryGetValue(c, out text);
-                ShowValidateError(FindForm(), string.IsNullOrEmpty(text) ? "输入不正确" : text);
+                OMsgBoxUtility.ShowTips(FindForm(), string.IsNullOrEmpty(text) ? "输入不正确" : text);
                 if (c.CanFocus) c.Focus();
                 return false;
             }
@@ -277,9 +269,6 @@ namespace O.BizControl.BaseControl
         public SplitButtonDropDownMode DropDownMode { get; set; }
         public RadioStyle RadioStyle { get; set; }
         public OFlatSplitButtonStyle FlatSplitButtonStyle { get; set; }
-        /// <summary>The items offered, in order.</summary>
-        public object[] Items { get { return (object[])_items.Clone(); } }
-        public int SelectedIndex { get { return _selected; } }
 
         public override string Text { get { return _text ?? ""; } set { _text = value; ShowText(); } }
 
@@ -320,7 +309,7 @@ namespace O.BizControl.BaseControl
             if (index == _selected) return;
             _selected = index;
             ShowText();
-            SelectedIndexChanged?.Invoke(this, new SplitItemEventArgs(index, _items[index]));
+            SelectedIndexChanged?.Invoke(this, new SplitItemEventArgs());
         }
 
         private void ShowText()

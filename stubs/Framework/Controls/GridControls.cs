@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -12,7 +11,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
@@ -54,25 +52,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle) { return IsValid(rowHandle) ? _rows[rowHandle] : null; }
         public object GetFocusedRow() { return GetRow(_focused); }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
-        {
-            object row = GetRow(rowHandle);
-            PropertyInfo p = row == null ? null : FindProperty(row.GetType(), fieldName);
-            return p == null ? null : p.GetValue(row, null);
-        }
-
-        /// <summary>Sets a cell's value from code and raises CellValueChanged.</summary>
-        public void SetRowCellValue(int rowHandle, string fieldName, object value)
-        {
-            object row = GetRow(rowHandle);
-            PropertyInfo p = row == null ? null : FindProperty(row.GetType(), fieldName);
-            if (p == null || !p.CanWrite) return;
-            object v = ConvertTo(value, p.PropertyType);
-            p.SetValue(row, v, null);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName }, v));
-            RefreshData();
-        }
-
         /// <summary>
         /// Edits a cell as the user does: focuses the row, asks CustomRowCellEdit for the editor (a spin
         /// editor bounds the value), raises CellValueChanging with the new value, sets the property, raises
@@ -89,7 +68,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             FocusedRowHandle = rowHandle;
-            var ask = new CustomRowCellEditEventArgs(rowHandle, column, p.GetValue(row, null));
+            var ask = new CustomRowCellEditEventArgs(rowHandle, column);
             CustomRowCellEdit?.Invoke(this, ask);
             object v;
             try
@@ -104,9 +83,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 RefreshData();
                 return;
             }
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, v));
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(column));
             p.SetValue(row, v, null);
-            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, v));
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(column));
             RefreshData();
         }
 
@@ -117,9 +96,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void SelectRow(int rowHandle) { if (IsValid(rowHandle) && Grid != null) Grid.Rows[rowHandle].Selected = true; }
-        public void UnselectRow(int rowHandle) { if (IsValid(rowHandle) && Grid != null) Grid.Rows[rowHandle].Selected = false; }
         public void ClearSelection() { if (Grid != null) Grid.ClearSelection(); }
-        public void SelectAll() { if (Grid != null) Grid.SelectAll(); }
 
         /// <summary>Removes the selected rows from the bound list.</summary>
         public void DeleteSelectedRows()
@@ -127,28 +104,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (int h in GetSelectedRows().Reverse()) _rows.RemoveAt(h);
             if (Grid != null) Grid.ClearSelection();
             RefreshData();
-        }
-
-        /// <summary>Focuses the row and raises DoubleClick, as a double click on it does.</summary>
-        public void PerformDoubleClick(int rowHandle)
-        {
-            FocusedRowHandle = rowHandle;
-            RaiseDoubleClick(EventArgs.Empty);
-        }
-
-        /// <summary>The row and column under a point of the grid control.</summary>
-        public GridHitInfo CalcHitInfo(Point pt)
-        {
-            var info = new GridHitInfo();
-            if (Grid == null) return info;
-            DataGridView.HitTestInfo ht = Grid.HitTest(pt.X, pt.Y);
-            if (ht.RowIndex >= 0 && IsValid(ht.RowIndex))
-            {
-                info.RowHandle = ht.RowIndex;
-                info.InRow = true;
-            }
-            if (ht.ColumnIndex >= 0) info.Column = Grid.Columns[ht.ColumnIndex].Tag as GridColumn;
-            return info;
         }
 
         /// <summary>Reads DataSource again and shows every row; keeps the focused row when it still exists.</summary>
@@ -203,12 +158,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (g.IsHandleCreated) g.BeginInvoke(edit);
                 else edit();
             };
-            g.CellDoubleClick += (s, e) =>
-            {
-                if (e.RowIndex < 0 || !IsValid(e.RowIndex)) return;
-                Focus(e.RowIndex, false);
-                RaiseDoubleClick(EventArgs.Empty);
-            };
+            g.CellDoubleClick += (s, e) => { if (IsValid(e.RowIndex)) Focus(e.RowIndex, false); };
             g.DataError += (s, e) => e.ThrowException = false;
         }
 
@@ -236,9 +186,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 finally { _updating = false; }
             }
             if (rowHandle == _focused) return;
-            int prev = _focused;
             _focused = rowHandle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, rowHandle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs());
         }
 
         private Type RowType(object src)

@@ -19,22 +19,15 @@ namespace HSUCF.Controls
 
     public partial class SplitItemEventArgs : EventArgs
     {
-        public SplitItemEventArgs(int index, object item) { Index = index; Item = item; }
-        public int Index { get; private set; }
-        public object Item { get; private set; }
     }
 
-    /// <summary>Raised before a step of a number box. (The base O.UpDownEventArgs holds the data.)</summary>
+    /// <summary>Raised before a step of a number box.</summary>
     public partial class UpDownEventArgs : O.UpDownEventArgs
     {
-        public UpDownEventArgs(bool isUp) : base(isUp) { }
     }
 
     public partial class ComboBoxValueChangedEventArgs : EventArgs
     {
-        public ComboBoxValueChangedEventArgs(string oldValue, string newValue) { OldValue = oldValue; NewValue = newValue; }
-        public string OldValue { get; private set; }
-        public string NewValue { get; private set; }
     }
 
     public enum NumericRangeType { Custom, 大于零, 大于或等于0 }
@@ -57,7 +50,6 @@ namespace HSUCF.Controls
         private string _visibleColumnNames;
         private int _labelWidth = -1;
         private bool _filling;
-        private string _lastValue;
 
         public hsLookUpEdite()
         {
@@ -84,7 +76,6 @@ namespace HSUCF.Controls
 
         public int ItemIndex { get { return combo.SelectedIndex; } set { SelectIndex(value); } }
         public int SelectedIndex { get { return combo.SelectedIndex; } set { SelectIndex(value); } }
-        public int ItemCount { get { return _items.Count; } }
 
         public virtual string Value
         {
@@ -118,10 +109,7 @@ namespace HSUCF.Controls
 
         protected void RaiseValueChanged()
         {
-            string now = Value;
-            string old = _lastValue;
-            _lastValue = now;
-            ValueChanged?.Invoke(this, new ComboBoxValueChangedEventArgs(old, now));
+            ValueChanged?.Invoke(this, new ComboBoxValueChangedEventArgs());
         }
 
         /// <summary>Rebuilds the drop-down from DataSource, keeping the selected key when it is still there.</summary>
@@ -195,13 +183,11 @@ namespace O
     /// </summary>
     public partial class UpDownEventArgs : EventArgs
     {
-        public UpDownEventArgs(bool isUp) { IsUp = isUp; }
-        public bool IsUp { get; private set; }
     }
 }
 
 namespace HSUCF.Controls.SplitContainer
 {
-    public enum hsSpliterPanelState { BothPanelShown, UnSplit, Expand, Collapse }
-    public enum CollapsePanel { None, Panel1, Panel2 }
+    public enum hsSpliterPanelState { BothPanelShown, UnSplit, Expand }
+    public enum CollapsePanel { None }
 }

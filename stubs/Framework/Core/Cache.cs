@@ -39,11 +39,6 @@ namespace O.BizCommon.Cache
             lock (_rows) { _rows.Add(row); }
         }
 
-        public bool Remove(TI row)
-        {
-            lock (_rows) { return _rows.Remove(row); }
-        }
-
         /// <summary>Adds one row built from a data-file element (attribute name = property name).</summary>
         public void Load(XElement element)
         {

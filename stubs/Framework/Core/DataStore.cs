@@ -117,14 +117,13 @@ namespace O.Stubs
 
         /// <summary>
         /// Loads the data file (default: data/ServerData.xml beside the assemblies) and registers the
-        /// session of the given operator (0: the first Operator of the file), both cache readers, the
-        /// log, the data service and the LS controller.
+        /// session of the first Operator of the file, both cache readers, the log, the data service and
+        /// the LS controller.
         /// </summary>
-        public static void Start(string dataFile = null, int operatorNo = 0)
+        public static void Start(string dataFile = null)
         {
             Load(dataFile ?? DefaultDataFile);
-            var op = operatorNo == 0 ? Operators.First() : Operators.First(o => o.OperatorNo == operatorNo);
-            GContext.Register<IAppSession>(new AppSession(op));
+            GContext.Register<IAppSession>(new AppSession(Operators.First()));
             GContext.Register<O.BizCommon.Cache.IClientCacheReader>(Cache);
             GContext.Register<O.BizCommon.DerCache.IClientCacheReader>(DerCache);
             GContext.Register<ILogManager>(new ConsoleLogManager());

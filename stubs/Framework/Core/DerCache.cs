@@ -7,24 +7,19 @@ namespace O.BizCommon.DerCache
     public partial interface IDerInsCache : ICacheItem
     {
         int InsId { get; }
-        int InsModifyIndex { get; }
         /// <summary>'1': futures instruction.</summary>
         char InsType { get; }
         int InsDisplayType { get; }
         char InsStatus { get; }
         /// <summary>Operator number of the trader the instruction is assigned to.</summary>
         int TradeOperator { get; }
-        int IssueOperator { get; }
         /// <summary>'0': new, '1': viewed.</summary>
         char NewinsFlag { get; }
-        string InsTime { get; }
-        string Remark { get; }
     }
 
     public partial class DerInsCache : IDerInsCache
     {
         public int InsId { get; set; }
-        public int InsModifyIndex { get; set; }
         public char InsType { get; set; }
         public int InsDisplayType { get; set; }
         public char InsStatus { get; set; }
@@ -37,8 +32,8 @@ namespace O.BizCommon.DerCache
 
     public partial class DerInsReader : CacheReader<IDerInsCache, DerInsCache>
     {
-        public DerInsReader() : base("InsId", "InsModifyIndex") { }
-        public IDerInsCache GetPK(int insId, int insModifyIndex, bool force = false) { return Find(insId, insModifyIndex); }
+        public DerInsReader() : base("InsId") { }
+        public IDerInsCache GetPK(int insId, int insModifyIndex, bool force = false) { return Find(insId); }
     }
 
     /// <summary>

@@ -50,19 +50,15 @@ namespace O.BizControl.Derivative
 
         public static DerivativeContext Get() { return _context; }
 
-        public bool Inited { get; private set; }
-
         public 期货委托服务 期货委托服务 { get; } = new 期货委托服务();
         public 期货公共服务 期货公共服务 { get; } = new 期货公共服务();
 
         /// <summary>Checks that the host registered the session and caches the services need.</summary>
         public void Init()
         {
-            if (Inited) return;
             GContext.Get<IAppSession>();
             GContext.Get<CacheReader>();
             GContext.Get<DerCacheReader>();
-            Inited = true;
         }
     }
 

@@ -12,25 +12,14 @@ namespace O.Common.Public
         }
     }
 
-    /// <summary>An error with a user message, an optional detail text and whether the detail is shown.</summary>
+    /// <summary>An error with a user message; the detail arguments of its callers are not shown by the stand-in.</summary>
     public partial class OException : Exception
     {
-        public string Detail { get; private set; }
-        public bool ShowDetail { get; private set; }
+        public OException(string message, Exception inner) : base(message, inner) { }
 
-        public OException(string message, Exception inner) : this(message, inner, true) { }
+        public OException(string message, Exception inner, bool showDetail) : base(message, inner) { }
 
-        public OException(string message, Exception inner, bool showDetail) : base(message, inner)
-        {
-            Detail = inner == null ? null : inner.Message;
-            ShowDetail = showDetail;
-        }
-
-        public OException(string message, string detail, bool showDetail) : base(message)
-        {
-            Detail = detail;
-            ShowDetail = showDetail;
-        }
+        public OException(string message, string detail, bool showDetail) : base(message) { }
     }
 
     public enum RoundMode { 四舍五入, 进一, 舍去 }

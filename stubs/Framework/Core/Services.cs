@@ -11,10 +11,8 @@ namespace O.BizCommon.SyncService
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public partial class MenuRequiredCacheAttribute : Attribute
     {
-        public string CacheName { get; private set; }
-        public string Filter { get; private set; }
-        public MenuRequiredCacheAttribute(string cacheName) : this(cacheName, null) { }
-        public MenuRequiredCacheAttribute(string cacheName, string filter) { CacheName = cacheName; Filter = filter; }
+        public MenuRequiredCacheAttribute(string cacheName) { }
+        public MenuRequiredCacheAttribute(string cacheName, string filter) { }
     }
 
     public static partial class DerCacheEx

@@ -18,8 +18,7 @@ namespace O.Common.Thread
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
     public partial class AutoRunGroupAttribute : Attribute
     {
-        public AutoRunGroup Group { get; private set; }
-        public AutoRunGroupAttribute(AutoRunGroup group) { Group = group; }
+        public AutoRunGroupAttribute(AutoRunGroup group) { }
     }
 
     /// <summary>
