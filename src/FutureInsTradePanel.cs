@@ -154,7 +154,6 @@ namespace O.Menu.Trade.FutureIns
             insQryPanel.InsTradeGridDoubleClickEvent += new Action<object, IFuturePackageInsViewEntity>(insQryPanel_InsTradeGridDoubleClickEvent);
             orderPanel.OrderPanelContractChangeEvent += new OrderPanel.OrderPanelContractChangeDel(orderPanel_OrderPanelContractChangeEvent);
             orderPanel.FutureInsOptionChangedEvent += new OrderPanel.FutureInsOptionChanged(orderPanel_FutureInsOptionChangedEvent);
-            orderPanel.OrderPanelFundChangeEvent += SetImportOption;
 
             // The open-orders tab shows only entries that pass orderQryPanel_CacheFiltering.
             orderQryPanel.CacheFiltering += new Predicate<IFutureEntrustCache>(orderQryPanel_CacheFiltering);
@@ -458,6 +457,7 @@ namespace O.Menu.Trade.FutureIns
             }
 
             orderPanel.FundId = fmodel.FundCache.FundId;
+            SetImportOption(fmodel.FundCache.FundId);
             orderPanel.AssetId = fmodel.AssetCache.AssetId;
             orderPanel.CombiId = fmodel.CombiCache.CombiId;
             orderPanel.InsId = fmodel.InsId;

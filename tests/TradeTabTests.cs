@@ -39,6 +39,9 @@ namespace O.Menu.Trade.FutureIns.Tests
 
             public void Order() { Ui.Field<OFlatButtonH30>(Form, "btnOk").PerformClick(); }
 
+            /// <summary>Puts text into a number box as typing does, without the box's own ValueChanged.</summary>
+            public void Type(string box, string text) { Ui.Field<NumericUpDown>(Get<OLabelNumericUpDown>(box), "numeric").Text = text; }
+
             public T Get<T>(string field) { return Ui.Field<T>(Form, field); }
         }
 
@@ -120,18 +123,25 @@ namespace O.Menu.Trade.FutureIns.Tests
                 var tab = new Tab();
                 FutureInsParam.Intance.LastEntrustNo = 0;
                 tab.Pick(50011, 6);
+                Ui.Answer = (kind, payload) => kind == "ConfirmDialog" ? DialogResult.Cancel : DialogResult.OK;
+                tab.Type("lbnumInsAmount", "4");
+                tab.Order();
+                Assert.Equal(4.0, Payload<List<FutureEntrustDetailConfirmModel>>("ConfirmDialog").Single().EntrustAmount);
+                Ui.Answer = null;
+                tab.Type("lbnumInsAmount", "2");       // typed again: the box's text is what is sent
+                tab.Type("lbnumInsPrice", "3499.6");
                 tab.Order();
                 var confirm = Payload<List<FutureEntrustDetailConfirmModel>>("ConfirmDialog").Single();
-                Assert.Equal(new object[] { "IF2412", 32, 3500.0, 6.0 }, new object[] { confirm.ReportCode, confirm.EntrustDirection, confirm.EntrustPrice, confirm.EntrustAmount });
+                Assert.Equal(new object[] { "IF2412", 32, 3499.6, 2.0 }, new object[] { confirm.ReportCode, confirm.EntrustDirection, confirm.EntrustPrice, confirm.EntrustAmount });
                 var result = Payload<List<FutureEntrustResultConfirmModel>>("EntrustOrInsResult").Single();
                 Assert.Equal(0, result.ErrorNo);
                 var entrust = StubServer.DerCache.FutureEntrust.GetPK(result.EntrustNo);
-                Assert.Equal(new object[] { 1001, 30, 50011, 6.0, 101, 1011 }, new object[] { entrust.OperatorNo, entrust.TradeInterfaceType, entrust.InsStockId, entrust.EntrustAmount, entrust.FundId, entrust.AssetId });
+                Assert.Equal(new object[] { 1001, 30, 50011, 2.0, 101, 1011 }, new object[] { entrust.OperatorNo, entrust.TradeInterfaceType, entrust.InsStockId, entrust.EntrustAmount, entrust.FundId, entrust.AssetId });
                 Assert.Equal(result.EntrustNo, FutureInsParam.Intance.LastEntrustNo);
-                Assert.Equal(10, Stock(50011).EntrustAmount);
+                Assert.Equal(6, Stock(50011).EntrustAmount);
                 var open = Ui.Field<OrderQueryPanel>(tab.Panel, "orderQryPanel");
                 Assert.True(Ui.Until(() => open.ShownRows.Any(e => e.EntrustNo == result.EntrustNo)));
-                Assert.True(Ui.Until(() => tab.Form.EnableAmount == 0));
+                Assert.True(Ui.Until(() => tab.Form.EnableAmount == 4));
             });
         }
 
@@ -337,6 +347,15 @@ namespace O.Menu.Trade.FutureIns.Tests
                 Assert.Equal(102, tab.Form.FundId);
                 Assert.False(tab.Form.Enabled);
                 tab.Pick(50011);                       // fund 101
+                Assert.True(tab.Form.Enabled);
+
+                FutureInsParam.Intance.LastAssetId = 1021;  // a start on fund 102's unit: the fund shown already is the forbidden one
+                FutureInsParam.Intance.LastCombiId = 10211;
+                tab = new Tab();
+                Assert.Equal(102, tab.Form.FundId);
+                tab.Pick(50051);
+                Assert.False(tab.Form.Enabled);
+                tab.Pick(50011);
                 Assert.True(tab.Form.Enabled);
             });
         }

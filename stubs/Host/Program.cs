@@ -25,8 +25,11 @@ namespace O.Host
             O.Stubs.StubServer.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "ServerData.xml"));
             Type type = typeof(O.Menu.Trade.FutureIns.FutureInsTradeView).Assembly.GetType(name.Contains(".") ? name : "O.Menu.Trade.FutureIns." + name, true);
             Control menu = (Control)Activator.CreateInstance(type);
-            // The window is at least as large as the control was designed, so no part lies outside it.
-            Form form = new Form { Text = name, ClientSize = new Size(Math.Max(1260, menu.Width), Math.Max(760, menu.Height)) };
+            // The window is at least as large as the control was designed, so no part lies outside it,
+            // but no larger than the screen, so the anchored buttons stay within reach.
+            Form form = new Form { Text = name, StartPosition = FormStartPosition.CenterScreen, ClientSize = new Size(Math.Max(1260, menu.Width), Math.Max(760, menu.Height)) };
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            form.Size = new Size(Math.Min(form.Width, area.Width), Math.Min(form.Height, area.Height));
             menu.Dock = DockStyle.Fill;
             form.Controls.Add(menu);
             return form;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using HSUCF.Controls;
@@ -33,6 +34,7 @@ namespace O.BizControl.BaseControl
             numeric.MouseDown += (s, e) => OnMouseDown(e);
             numeric.MouseUp += (s, e) => OnMouseUp(e);
             numeric.Enter += (s, e) => { if (IsSelectAll) numeric.Select(0, numeric.Text.Length); };
+            numeric.Leave += (s, e) => TakeText();
         }
 
         public event EventHandler ValueChanged;
@@ -40,7 +42,7 @@ namespace O.BizControl.BaseControl
 
         public decimal Value
         {
-            get { return _value; }
+            get { TakeText(); return _value; }
             set
             {
                 decimal v = Math.Round(Clamp(value), Math.Min(DecimalPlaces, 28), MidpointRounding.AwayFromZero);
@@ -98,10 +100,28 @@ namespace O.BizControl.BaseControl
             return v;
         }
 
+        /// <summary>A typed text that parses becomes the value, whether or not the box raised ValueChanged for it.</summary>
+        private void TakeText()
+        {
+            decimal typed;
+            if (!_syncing && TryParseText(out typed) && typed != _value) Value = typed;
+        }
+
+        private bool TryParseText(out decimal typed)
+        {
+            return decimal.TryParse(numeric.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out typed);
+        }
+
         private void ShowValue()
         {
             _syncing = true;
-            try { numeric.Value = _value; }
+            try
+            {
+                numeric.Value = _value;
+                decimal shown;
+                if (!TryParseText(out shown) || shown != _value)
+                    numeric.Text = _value.ToString((ThousandsSeparator ? "N" : "F") + DecimalPlaces, CultureInfo.CurrentCulture);
+            }
             finally { _syncing = false; }
         }
 
