@@ -253,7 +253,8 @@ namespace O.Menu.Trade.FutureIns
             {
                 var focus = grv_Preview.GetFocusedRow() as InsEntrustBatchPreviewViewModel;
                 var context = BatchInsPreviewContext.Instance;
-                if (focus == null || context == null)
+                // A row that is not selected is not in the totals; selecting it adds its values then.
+                if (focus == null || context == null || !focus.Select)
                     return;
                 #region 修改委托数据的情况下需要进行的附加处理
 

@@ -13,6 +13,8 @@ namespace O.Menu.Trade.FutureIns
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                FutureInsParam.Intance.ParamChangedEvent -= Intance_ParamChangedEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();

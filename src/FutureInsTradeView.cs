@@ -64,7 +64,8 @@ namespace O.Menu.Trade.FutureIns
             base.OnLoad(e);
             // Cache loading and menu registration run in the background so the menu shows before
             // the trade-availability data arrives.
-            _asynManager.BeginInvoke(InitCache);
+            if (_asynManager != null)
+                _asynManager.BeginInvoke(InitCache);
         }
 
         private void InitCache(AsyncContext context)

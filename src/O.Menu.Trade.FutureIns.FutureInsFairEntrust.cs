@@ -193,8 +193,9 @@ namespace O.Menu.Trade.FutureIns
             catch (Exception ex)
             {
                 // A failed init leaves the field non-null if construction succeeded, so the tab
-                // will not retry. Layout also stays suspended, because ResumeLayout sits inside
-                // the try block.
+                // will not retry. Layout is resumed here too, as the try block's ResumeLayout was
+                // not reached.
+                ResumeLayout();
                 OMsgBoxUtility.ShowException(FindForm(), new OException("初始化委托面板失败.", ex, true), false);
             }
         }
@@ -231,6 +232,7 @@ namespace O.Menu.Trade.FutureIns
             }
             catch (Exception ex)
             {
+                ResumeLayout();
                 OMsgBoxUtility.ShowException(FindForm(), new OException("初始化报单面板失败.", ex, true), false);
             }
         }
@@ -274,6 +276,7 @@ namespace O.Menu.Trade.FutureIns
             }
             catch (Exception ex)
             {
+                ResumeLayout();
                 OMsgBoxUtility.ShowException(FindForm(), new OException("初始化成交面板失败.", ex, true), false);
             }
         }
@@ -575,6 +578,8 @@ namespace O.Menu.Trade.FutureIns
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                FutureInsParam.Intance.ParamChangedEvent -= Intance_ParamChangedEvent;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -1931,11 +1931,13 @@ namespace O.Menu.Trade.FutureIns
                         labKeyong.Text = "-";
                         _enableAmount = 0;
                     }
-                    _enableAmount = value;
+                    else
+                        _enableAmount = value;
                     _lastEnableAmount = value;
 
                     // The label shows the amount with a unit abbreviation and 1 decimal place.
-                    labKeyong.Text = string.Format("{0}", NumberHelper.StockNumberFormat((double)eAmount, StockNumberMode.单位缩写, 1));
+                    if (eAmount > 0)
+                        labKeyong.Text = string.Format("{0}", NumberHelper.StockNumberFormat((double)eAmount, StockNumberMode.单位缩写, 1));
                 }
             }
         }

@@ -201,6 +201,13 @@ namespace O.Menu.Trade.FutureIns.Tests
                 AssertTotals(panel, 6, 6300000, 0, 0);
                 grid.EditCell(0, "Select", true);
                 AssertTotals(panel, 6, 6300000, 3, 1126500);
+
+                // A row edited while ticked off counts only once it is ticked on again.
+                grid.EditCell(2, "Select", false);
+                grid.EditCell(2, "EntrustAmount", 4m);
+                AssertTotals(panel, 0, 0, 3, 1126500);
+                grid.EditCell(2, "Select", true);
+                AssertTotals(panel, 4, 4200000, 3, 1126500);
             });
         }
 

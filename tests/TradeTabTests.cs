@@ -178,6 +178,7 @@ namespace O.Menu.Trade.FutureIns.Tests
                 var tab = new Tab();
                 Ui.Answer = (kind, payload) => kind == "ConfirmDialog" ? DialogResult.Cancel : DialogResult.OK;
                 tab.Pick(50011, 6);                    // buy, limit 3500, tick 0.2
+                Assert.Equal("≤", tab.Get<OLabel>("labPriceCmpDir").Text);
                 tab.Form.InsPrice = 3499.9;
                 tab.Order();
                 tab.Form.InsPrice = 3500.2;
@@ -189,6 +190,7 @@ namespace O.Menu.Trade.FutureIns.Tests
 
                 Ui.Shown.Clear();
                 tab.Pick(50041, 5);                    // sell, floor 75100, tick 10
+                Assert.Equal("≥", tab.Get<OLabel>("labPriceCmpDir").Text);
                 tab.Form.InsPrice = 75090;
                 tab.Order();
                 tab.Form.InsPrice = 75105;
