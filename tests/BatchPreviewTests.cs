@@ -13,7 +13,7 @@ using Xunit;
 
 namespace O.Menu.Trade.FutureIns.Tests
 {
-    /// <summary>Job 11: the batch entrust preview (FutureInsBatchEntrust + FutureInsBatchEntrustPanel).</summary>
+    /// <summary>The batch entrust preview (FutureInsBatchEntrust + FutureInsBatchEntrustPanel).</summary>
     public class BatchPreviewTests
     {
         // Instruction stocks of stubs/data: IF2412 buys with 9 (50021), 6 (50011) and 3 (50031) lots left,

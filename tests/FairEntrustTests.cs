@@ -16,7 +16,7 @@ using Xunit;
 namespace O.Menu.Trade.FutureIns.Tests
 {
     /// <summary>
-    /// Jobs 8 (平仓确认), 9 (委托查询) and 10 (成交查询). IF2412 buy-open rows left to entrust:
+    /// 平仓确认, 委托查询 and 成交查询. IF2412 buy-open rows left to entrust:
     /// 50131 (ins 5013) 1, 50031 (5003) 3, 50021 (5002) 9, 50011 (5001) 6 lots, priced 3480 at most.
     /// </summary>
     public class FairEntrustTests
@@ -127,7 +127,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             Assert.Equal(0m, Num(panel, "num_EntrustPrice").Value);
         }
 
-        // ---- job 8 ----
+        // ---- 平仓确认 ----
 
         [Fact]
         public void FairEntrust_double_click_previews_the_contracts_instructions_and_orders_one_entrust_per_row_on_interface_61()
@@ -154,7 +154,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- job 9 ----
+        // ---- 委托查询 ----
 
         [Fact]
         public void EntrustQuery_shows_the_traders_interface_30_and_61_entrusts_in_shown_statuses_except_spot_and_arbitrage_contracts()
@@ -214,7 +214,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- job 10 ----
+        // ---- 成交查询 ----
 
         [Fact]
         public void DealQuery_shows_the_traders_index_and_commodity_futures_deals_except_spot_and_arbitrage_contracts()
@@ -236,7 +236,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- rules of job 8 ----
+        // ---- rules of 平仓确认 ----
 
         [Fact]
         public void Fair_share_is_proportional_rounded_by_the_number_mode_in_lots_and_percent_mode_and_never_above_what_a_row_has_left()

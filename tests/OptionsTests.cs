@@ -17,7 +17,7 @@ using Xunit;
 
 namespace O.Menu.Trade.FutureIns.Tests
 {
-    /// <summary>Jobs 6 and 7: the order tabs of the 期货指令 tab and the instruction options.</summary>
+    /// <summary>The order tabs of the 期货指令 tab and the instruction options.</summary>
     public class OptionsTests
     {
         /// <summary>

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace O.Menu.Trade.FutureIns.Tests
 {
-    /// <summary>The 期货指令 tab: instruction list, order form, order book and placing orders (jobs 2 to 5).</summary>
+    /// <summary>The 期货指令 tab: instruction list, order form, order book and placing orders.</summary>
     public class TradeTabTests
     {
         /// <summary>The 期货指令 tab of a freshly opened menu, with its list loaded and its order form initialised.</summary>
@@ -65,7 +65,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             StubServer.DerCache.DerInsStock.Add(new DerInsStockCache { InsStockId = insId * 10 + 1, InsId = insId, FundId = 101, AssetId = 1011, CombiId = 10111, ReportCode = "IF2412", MarketNo = 7, EntrustDirection = 32, InvestType = '1', InsAmount = 1 });
         }
 
-        // ---- job 2: the instruction list ----
+        // ---- the instruction list ----
 
         [Fact]
         public void Instruction_list_shows_the_traders_futures_instructions_except_statuses_2_8_1_4()
@@ -85,7 +85,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- job 3: filling the order form from an instruction ----
+        // ---- filling the order form from an instruction ----
 
         [Fact]
         public void Double_click_fills_the_order_form_from_the_instruction_and_marks_it_viewed()
@@ -113,7 +113,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- job 4: placing an order ----
+        // ---- placing an order ----
 
         [Fact]
         public void Order_button_confirms_places_the_order_shows_the_result_and_saves_the_entrust_number()
@@ -145,7 +145,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- job 5: order book and the lots left on the timer ----
+        // ---- order book and the lots left on the timer ----
 
         [Fact]
         public void Order_book_clicks_fill_price_and_lots_within_the_maximum_and_the_timer_refreshes_the_lots_left()
@@ -168,7 +168,7 @@ namespace O.Menu.Trade.FutureIns.Tests
             });
         }
 
-        // ---- the rules the jobs rest on ----
+        // ---- the rules the order form rests on ----
 
         [Fact]
         public void Price_must_be_on_the_tick_and_at_most_the_limit_for_a_buy_at_least_the_limit_for_a_sell()
