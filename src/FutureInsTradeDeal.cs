@@ -18,7 +18,6 @@ namespace O.Menu.Trade.FutureIns
 		public FutureInsTradeDeal()
 		{
 			InitializeComponent();
-			O.Common.Public.FormHelper.IsDesignMode();
 		}
 		
 		#region OUI框架相关

@@ -28,9 +28,6 @@ namespace O.Menu.Trade.FutureIns
 'a',
 };
             InitializeComponent();
-
-            if (FormHelper.IsDesignMode())
-                return;
         }
 
         protected override void OnLoad(EventArgs e)
@@ -92,7 +89,7 @@ namespace O.Menu.Trade.FutureIns
             if (cache == null)
                 return false;
             //非期货套利、股指，过滤掉
-            if (cache.TradeInterfaceType != 30 && cache.TradeInterfaceType != 61)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.股指期货 && cache.TradeInterfaceType != InnerTradeInterfaceType.商品期货)
                 return false;
             //非自己的委托，过滤掉
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
@@ -104,7 +101,7 @@ namespace O.Menu.Trade.FutureIns
             // Reached only after the other checks pass. A null result from GetPK is not handled
             // here and would throw on StockType.
             var stockCache = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stockCache.StockType == 60 || stockCache.StockType == 61)
+            if (stockCache.StockType == InnerStockType.期货现货 || stockCache.StockType == InnerStockType.期货套利)
                 return false;
 
             return true;

@@ -27,7 +27,7 @@ namespace O.Menu.Trade.FutureIns
         /// <summary>
         /// API异步处理器
         /// </summary>
-        private AsyncManager _asynManage;
+        private AsyncManager _asynManager;
 
         /// <summary>
         /// 期货指令交易控制器
@@ -93,7 +93,7 @@ namespace O.Menu.Trade.FutureIns
         {
             // Init and LoadData touch controls, so the async callback hands InitView to CallView
             // instead of running it directly.
-            _asynManage.CallView(InitView);
+            _asynManager.CallView(InitView);
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace O.Menu.Trade.FutureIns
         /// <returns>是否显示</returns>
         bool entQryPanel_CacheFiltering(IFutureEntrustCache cache)
         {
-            if (cache.TradeInterfaceType != 30)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.股指期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
@@ -200,7 +200,7 @@ namespace O.Menu.Trade.FutureIns
                 return false;
             // GetPK is called with false, and the returned cache is used without a null check.
             IStockCache stockCache = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stockCache.StockType == 60 || stockCache.StockType == 61)
+            if (stockCache.StockType == InnerStockType.期货现货 || stockCache.StockType == InnerStockType.期货套利)
                 return false;
             return true;
         }
@@ -212,12 +212,12 @@ namespace O.Menu.Trade.FutureIns
         /// <returns>是否显示</returns>
         bool dealQryPanel_CacheFiltering(IFutureRealdealCache cache)
         {
-            if (cache.TradeInterfaceType != 30)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.股指期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
             IStockCache stockCache = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stockCache.StockType == 60 || stockCache.StockType == 61)
+            if (stockCache.StockType == InnerStockType.期货现货 || stockCache.StockType == InnerStockType.期货套利)
                 return false;
 
             return true;
@@ -230,7 +230,7 @@ namespace O.Menu.Trade.FutureIns
         /// <returns>是否显示</returns>
         bool orderQryPanel_CacheFiltering(IFutureEntrustCache cache)
         {
-            if (cache.TradeInterfaceType != 30)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.股指期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
@@ -239,7 +239,7 @@ namespace O.Menu.Trade.FutureIns
             if (!orderPanelShownStatus.Contains(cache.EntrustStatus))
                 return false;
             IStockCache stockCache = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stockCache.StockType == 60 || stockCache.StockType == 61)
+            if (stockCache.StockType == InnerStockType.期货现货 || stockCache.StockType == InnerStockType.期货套利)
                 return false;
             return true;
         }
@@ -367,22 +367,22 @@ namespace O.Menu.Trade.FutureIns
 
             switch (fmodel.EntrustDirection)
             {
-                case 32: //买开
+                case (int)EntrustDirection.买入开仓: //买开
                     orderPanel.BuySell = BuySell.买入;
                     orderPanel.OpenClose = OpenClose.开仓;
                     break;
 
-                case 35: //买平
+                case (int)EntrustDirection.买入平仓: //买平
                     orderPanel.BuySell = BuySell.买入;
                     orderPanel.OpenClose = OpenClose.平仓;
                     break;
 
-                case 34: //卖开
+                case (int)EntrustDirection.卖出开仓: //卖开
                     orderPanel.BuySell = BuySell.卖出;
                     orderPanel.OpenClose = OpenClose.开仓;
                     break;
 
-                case 33: //卖平
+                case (int)EntrustDirection.卖出平仓: //卖平
                     orderPanel.BuySell = BuySell.卖出;
                     orderPanel.OpenClose = OpenClose.平仓;
                     break;
@@ -393,15 +393,13 @@ namespace O.Menu.Trade.FutureIns
             orderPanel.MaxPriceValue = 99999999.00M;
             orderPanel.MinPriceValue = 0M;
 
-            double insPrice = fmodel.InsPrice;
-            orderPanel.InsOrgPrice = insPrice;
+            orderPanel.InsOrgPrice = fmodel.InsPrice;
 
-            double dqtPrice = fmodel.H5Quote;
             double entrustPrice = 0;
             bool isDefault = false;
             try
             {
-                if (fmodel.EntrustDirection == 32 || fmodel.EntrustDirection == 35)
+                if (fmodel.EntrustDirection == (int)EntrustDirection.买入开仓 || fmodel.EntrustDirection == (int)EntrustDirection.买入平仓)
                 {
                     entrustPrice = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.买入, 0, fmodel.StockCode, fmodel.MarketNo, false, out isDefault);
                     // The first lookup passes false. It is retried with true when the result is
@@ -651,11 +649,10 @@ namespace O.Menu.Trade.FutureIns
         private void SetImportOption(int fundId)
         {
             //获取是否允许手工交易参数
-            string IfAllowOperate = "";
-            IfAllowOperate = GContext.Get<IClientCacheReader>().FundParamValue.GetPK(100011, _companyId, fundId, false).ParamValue;
+            string allowManualTrade = GContext.Get<IClientCacheReader>().FundParamValue.GetPK(100011, _companyId, fundId, false).ParamValue;
             // Manual ordering is disabled only for the exact value "0". Every other value enables
             // the order form.
-            if (IfAllowOperate == "0")
+            if (allowManualTrade == "0")
             {
                 orderPanel.Enabled = false;
             }
@@ -773,15 +770,15 @@ namespace O.Menu.Trade.FutureIns
 
             // Any failure during the async initialisation is reported in one dialog that tells the
             // user to close and retry.
-            _asynManage = new AsyncManager(delegate(Exception p)
+            _asynManager = new AsyncManager(delegate(Exception p)
             {
                 OMsgBoxUtility.ShowException(FindForm(), new OException("加载程序出错,可关闭程序重试！", p, false), true);
             });
             // This guards against starting a second initialisation if OnLoad runs again while the
             // first is still in progress.
-            if (_asynManage.IsRunning(AsyncInit))
+            if (_asynManager.IsRunning(AsyncInit))
                 return;
-            _asynManage.BeginInvoke(AsyncInit);
+            _asynManager.BeginInvoke(AsyncInit);
         }
 
         #endregion
