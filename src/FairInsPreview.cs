@@ -170,7 +170,7 @@ namespace O.Menu.Trade.FutureIns
         public void GenerateContractValue()
         {
             var context = Context;
-            double multiple = (double)context.Future.Multiple;
+            double multiple = context.Future.Multiple;
             foreach (var row in context.PreviewResults)
             {
                 row.ContractValue = context.EntrustPrice * row.EntrustAmount * multiple;

@@ -198,13 +198,13 @@ namespace O.Menu.Trade.FutureIns
                 if ((context.Stock.MarketNo == 3) || (context.Stock.MarketNo == 34))
                 {
                     //买平
-                    if (context.Direction == 35)
+                    if (context.Direction == (int)EntrustDirection.买入平仓)
                     {
                         this.cmb_Direction.RefreshCloseData(BuySell.Buy);
                         this.cmb_Direction.Enabled = true;
                     }
                     //卖平
-                    else if (context.Direction == 33)
+                    else if (context.Direction == (int)EntrustDirection.卖出平仓)
                     {
                         this.cmb_Direction.RefreshCloseData(BuySell.Sell);
                         this.cmb_Direction.Enabled = true;
@@ -250,14 +250,14 @@ namespace O.Menu.Trade.FutureIns
                     double price = 0;
 
                     //多开、买平
-                    if (context.Direction == 32 || context.Direction == 35)
+                    if (context.Direction == (int)EntrustDirection.买入开仓 || context.Direction == (int)EntrustDirection.买入平仓)
                     {
                         bool canOperate = false;
                         // First tries the configured default buy price without a fallback. If the
                         // service reports it cannot operate, or the price is not positive, the
                         // overload below is used instead.
                         price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.Buy, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, out canOperate);
-                        if ((canOperate == false || price <= 0))
+                        if (!canOperate || price <= 0)
                         {
                             price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultBuyPriceType, BuySell.Buy, 0, context.Stock.ReportCode, context.Stock.MarketNo);
                         }
@@ -275,7 +275,7 @@ namespace O.Menu.Trade.FutureIns
                         // Same two-step lookup as the buy side, but with the default sell price
                         // type.
                         price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultSellPriceType, BuySell.Sell, 0, context.Stock.ReportCode, context.Stock.MarketNo, false, out canOperate);
-                        if ((canOperate == false || price <= 0))
+                        if (!canOperate || price <= 0)
                         {
                             price = FutureCommonService.GetService().GetEntrustPrice(FutureInsParam.Intance.DefaultSellPriceType, BuySell.Sell, 0, context.Stock.ReportCode, context.Stock.MarketNo);
                         }
@@ -293,9 +293,9 @@ namespace O.Menu.Trade.FutureIns
                     this.num_EntrustPrice.Value = (decimal)price;
                     context.EntrustPrice = price;
                 }
-                catch (Exception ex1)
+                catch (Exception ex)
                 {
-                    OMsgBoxUtility.ShowException(FindForm(), new OException("期货买卖下单面板获取合约价位单位失败。", ex1, false), true);
+                    OMsgBoxUtility.ShowException(FindForm(), new OException("期货买卖下单面板获取合约价位单位失败。", ex, false), true);
                     // On failure the price field still works, with 3 decimals and a step of 1, but
                     // without the contract tick size.
                     this.num_EntrustPrice.DecimalPlaces = 3;
@@ -465,7 +465,7 @@ namespace O.Menu.Trade.FutureIns
                     RiskWarningInteractive = '1',
                     LimitEntrustRatio = 0,
                     InnerRemark = "期货指令公平委托",
-                    TradeInterfaceType = 61,
+                    TradeInterfaceType = InnerTradeInterfaceType.商品期货,
                     InsId = prv.InsStock.InsId,
                     InsStockId = prv.InsStock.InsStockId,
                     ConfirmResult = (checkEntAmount && checkEntPrice) ? ConfirmType.Confirm : ConfirmType.Cancel,
@@ -601,14 +601,14 @@ namespace O.Menu.Trade.FutureIns
                 }
                 // This is true when at least one row failed. Any failure forces the result dialog,
                 // even when the success pop-up setting is off.
-                bool isAllFailure = resultEntitys.Exists(p => p.ErrorNo != 0);
+                bool hasFailure = resultEntitys.Exists(p => p.ErrorNo != 0);
                 // This is true only when no row has ErrorNo 0. The form is cleared when at least
                 // one order succeeded.
                 bool isNoneSuccess = !resultEntitys.Exists(p => p.ErrorNo == 0);
 
                 if (resultEntitys.Count > 0)
                 {
-                    if (FutureLocalParam.Get().下单成功后弹出提示框 || isAllFailure)
+                    if (FutureLocalParam.Get().下单成功后弹出提示框 || hasFailure)
                     {
                         //显示结果
                         using (EntrustOrInsResult<FutureEntrustResultConfirmModel> form = new EntrustOrInsResult<FutureEntrustResultConfirmModel>(resultEntitys, "委托结果", false))
@@ -783,15 +783,14 @@ namespace O.Menu.Trade.FutureIns
         #region 成交量选择下拉框选择类型改变事件
         private void drp_AmountType_SelectedIndexChanged(object sender, SplitItemEventArgs e)
         {
-            //变更前的选择类型
+            //变更后的选择类型
             var amountType = this.drp_AmountType.EnumSelectedGet<InsAmountType>();
-            double currentValue = (double)this.num_EntrustAmount.Value;
             FairInsPreviewContext context = FairInsPreviewContext.Instance;
             // Converts a percentage into lots of the remaining amount. For example, 40% of 25
             // remaining lots gives 10 lots. The control then rounds the value to whole lots.
             if (amountType == InsAmountType.张数)//如果变化前的选择类型是比例，则切换到张数
             {
-                decimal unit = this.num_EntrustAmount.Value;
+                decimal percent = this.num_EntrustAmount.Value;
                 this.num_EntrustAmount.DecimalPlaces = 0;
                 this.num_EntrustAmount.Increment = 1;
                 if (context != null)
@@ -819,13 +818,13 @@ namespace O.Menu.Trade.FutureIns
                 }
                 else
                 {
-                    this.num_EntrustAmount.Value = (decimal)context.InsRemainAmount * unit / 100m;
+                    this.num_EntrustAmount.Value = (decimal)context.InsRemainAmount * percent / 100m;
                 }
                 FutureInsParam.Intance.InsAmountType = InsAmountType.张数;
             }
             else//如果变化前的选择类型是张数，则切换到比例
             {
-                decimal denominator = this.num_EntrustAmount.Value;
+                decimal lots = this.num_EntrustAmount.Value;
                 this.num_EntrustAmount.DecimalPlaces = 2;
                 this.num_EntrustAmount.Increment = (decimal)0.01;
                 this.num_EntrustAmount.Maximum = 100;
@@ -844,7 +843,7 @@ namespace O.Menu.Trade.FutureIns
                 }
                 else
                 {
-                    this.num_EntrustAmount.Value = denominator / (decimal)context.InsRemainAmount * 100;
+                    this.num_EntrustAmount.Value = lots / (decimal)context.InsRemainAmount * 100;
                 }
                 FutureInsParam.Intance.InsAmountType = InsAmountType.比例;
             }
@@ -1073,7 +1072,6 @@ namespace O.Menu.Trade.FutureIns
         #region 投资类型验证事件
         private void cmb_InvestType_HSValidating(object sender, HSUCF.Controls.HSValidatingEventArgs e)
         {
-            var investType = this.cmb_InvestType.InvestTypeValue;
         }
 
         #endregion

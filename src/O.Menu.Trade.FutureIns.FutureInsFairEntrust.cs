@@ -361,8 +361,8 @@ namespace O.Menu.Trade.FutureIns
 
             // 盘口
             var group = new QuotationGroupItem(context.Stock);
-            var model1 = new TableRowQuoteSingleModel(group);
-            pankouPanel.PankouModel = new PankouModel(model1);
+            var quoteModel = new TableRowQuoteSingleModel(group);
+            pankouPanel.PankouModel = new PankouModel(quoteModel);
         }
 
         /// <summary>
@@ -527,10 +527,10 @@ namespace O.Menu.Trade.FutureIns
         private bool dealQryPanel_CacheFiltering(IFutureRealdealCache cache)
         {
             var stock = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stock.StockType == 60 || stock.StockType == 61)
+            if (stock.StockType == InnerStockType.期货现货 || stock.StockType == InnerStockType.期货套利)
                 return false;
 
-            if (cache.TradeInterfaceType != 61)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.商品期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
@@ -548,10 +548,10 @@ namespace O.Menu.Trade.FutureIns
                 return false;
 
             var stock = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stock.StockType == 60 || stock.StockType == 61)
+            if (stock.StockType == InnerStockType.期货现货 || stock.StockType == InnerStockType.期货套利)
                 return false;
 
-            if (cache.TradeInterfaceType != 61)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.商品期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
@@ -565,10 +565,10 @@ namespace O.Menu.Trade.FutureIns
                 return false;
 
             var stock = GContext.Get<IClientCacheReader>().Stock.GetPK(cache.ReportCode, cache.MarketNo, false);
-            if (stock.StockType == 60 || stock.StockType == 61)
+            if (stock.StockType == InnerStockType.期货现货 || stock.StockType == InnerStockType.期货套利)
                 return false;
 
-            if (cache.TradeInterfaceType != 61)
+            if (cache.TradeInterfaceType != InnerTradeInterfaceType.商品期货)
                 return false;
             if (cache.OperatorNo != GContext.Get<IAppSession>().OperatorInfo.OperatorNo)
                 return false;
