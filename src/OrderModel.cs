@@ -126,7 +126,7 @@ namespace O.Menu.Trade.FutureIns
         /// </summary>
         public OrderModel Copy()
         {
-            OrderModel newModel = new OrderModel()
+            return new OrderModel()
             {
                 AssetId = this.AssetId,
                 FundId = this.FundId,
@@ -138,7 +138,6 @@ namespace O.Menu.Trade.FutureIns
                 InsAmount = this.InsAmount,
                 InsPrice = this.InsPrice
             };
-            return newModel;
         }
 
         /// <summary>

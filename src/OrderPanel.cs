@@ -58,10 +58,6 @@ namespace O.Menu.Trade.FutureIns
             _entity.BuySell = this.BuySell;
             _entity.OpenClose = this.OpenClose;
 
-
-            // The designer stops here, so no runtime services are touched at design time.
-            if (FormHelper.IsDesignMode())
-                return;
         }
 
         #region 事件
@@ -361,10 +357,10 @@ namespace O.Menu.Trade.FutureIns
                         // exception, so btnOk_Click logs no error.
                         return;
                     }
-                    bool bout = false;
+                    bool isDefault = false;
                     // For other price types in these markets, the price is recomputed from the
                     // current quote just before sending.
-                    InsPrice = GetEntrustPrice(PriceType, this.BuySell, InsPrice, reportCode, marketNo, out bout);
+                    InsPrice = GetEntrustPrice(PriceType, this.BuySell, InsPrice, reportCode, marketNo, out isDefault);
                 }
             }
 
@@ -547,15 +543,15 @@ namespace O.Menu.Trade.FutureIns
             if(UpdatePriceInterval())
             {
               string str_Increment=lbnumInsPrice.Increment.ToString();
-              int i2=0;
+              int decimalPlaces=0;
 
               if(!string.IsNullOrEmpty(str_Increment))
               {
                     // The number of decimal places is counted from the increment's text. "0.05"
                     // has length 4 and the dot at index 1, so 4 - 1 - 1 = 2 places. "1" has no
                     // dot, which gives 0 places, so whole-number ticks are shown without decimals.
-                    i2= str_Increment.IndexOf(".") != -1 ? str_Increment.Length- str_Increment.IndexOf(".")-1:0;
-                    lbnumInsPrice.DecimalPlaces = i2;
+                    decimalPlaces= str_Increment.IndexOf(".") != -1 ? str_Increment.Length- str_Increment.IndexOf(".")-1:0;
+                    lbnumInsPrice.DecimalPlaces = decimalPlaces;
               }
               else
               {
@@ -620,8 +616,7 @@ namespace O.Menu.Trade.FutureIns
                     return false;
                 }
 
-                decimal dInterval = (decimal)FutureCommonService.GetService().GetPriceInterval(stock.MarketNo,stock.ReportCode);
-                lbnumInsPrice.Increment = dInterval;
+                lbnumInsPrice.Increment = (decimal)FutureCommonService.GetService().GetPriceInterval(stock.MarketNo,stock.ReportCode);
                 return true;
             }
             catch (Exception ex)
@@ -735,14 +730,14 @@ namespace O.Menu.Trade.FutureIns
                 return;
             }
 
-            bool bout = false;
+            bool isDefault = false;
 
             switch (ContractType)
             {
                 case ContractType.合约:
                     if (!FutureCommonService.GetService().CheckStockValidNS(this.StandardContract))
                         return;
-                    InsPrice = GetEntrustPrice(PriceType, this.BuySell, InsPrice, this.StandardContract.ReportCode, this.StandardContract.MarketNo, out bout);
+                    InsPrice = GetEntrustPrice(PriceType, this.BuySell, InsPrice, this.StandardContract.ReportCode, this.StandardContract.MarketNo, out isDefault);
                     break;
                 case ContractType.期合套利:
                     // Arbitrage types have no single quote to price from, so their price is set to
@@ -758,7 +753,7 @@ namespace O.Menu.Trade.FutureIns
             }
         }
 
-        private double GetEntrustPrice(PriceType priceType, BuySell buySell, double setPrice, string reportCode, int marketNo, out bool bout)
+        private double GetEntrustPrice(PriceType priceType, BuySell buySell, double setPrice, string reportCode, int marketNo, out bool isDefault)
         {
             if (priceType == O.BizControl.Derivative.PriceType.市价)
             {
@@ -780,18 +775,18 @@ namespace O.Menu.Trade.FutureIns
                 if (futureCache.MarketPriceEnable == '2' && (无市价指令市场的市价委托采用涨跌停价格报单 == false))
                 {
                     OMsgBoxUtility.ShowTips(this.FindForm(), string.Format(Properties.Resources.没设置上期所市价选项提示, market.MarketNo));
-                    bout = false;
+                    isDefault = false;
                     return 0;
                 }
             }
 
 
-            double dout = DerivativeContext.Get().期货公共服务.GetEntrustPrice(priceType, buySell, setPrice, reportCode, marketNo, false, out bout);
+            double price = DerivativeContext.Get().期货公共服务.GetEntrustPrice(priceType, buySell, setPrice, reportCode, marketNo, false, out isDefault);
 
             // A negative price from the pricing service is clamped to 0, since InsPrice ignores
             // negative values.
-            if (dout >= 0)
-                return dout;
+            if (price >= 0)
+                return price;
             else
                 return 0;
         }
@@ -1220,7 +1215,7 @@ namespace O.Menu.Trade.FutureIns
             // Rounds down to the nearest whole tick. For example, 3512.37 with an interval of 0.5
             // gives Floor(7024.74) = 7024, and 7024 × 0.5 = 3512.0. A price already on a tick is
             // left unchanged.
-            return Convert.ToDecimal((Math.Floor(price / interval) * interval));
+            return Math.Floor(price / interval) * interval;
         }
 
         private void lbnumInsPrice_BeforeUpDownEvent(object sender, UpDownEventArgs e)
@@ -1363,12 +1358,12 @@ namespace O.Menu.Trade.FutureIns
             // Lots already used against this instruction stock are the current entrust amount plus
             // the total entrust amount. Only rows whose InsStockId matches the panel's
             // DerInsStockId are counted.
-            double sellAmont = insList.Sum(p => p.EntrustAmount + p.TotalEntrustAmount);
+            double usedAmount = insList.Sum(p => p.EntrustAmount + p.TotalEntrustAmount);
 
             // The remaining lots are the instruction amount minus the used lots. For example, an
             // instruction for 10 lots with 3 in entrust and 2 in total entrust leaves 10 - (3 + 2)
             // = 5. The result can be zero or negative when usage exceeds the instruction.
-            double enableAmount = insList.Sum(p => p.InsAmount) - sellAmont;
+            double enableAmount = insList.Sum(p => p.InsAmount) - usedAmount;
 
             // A change in the computed amount forces a refresh even if no input flagged one. This
             // way fills or entrusts made elsewhere show up on the panel.
@@ -1937,7 +1932,7 @@ namespace O.Menu.Trade.FutureIns
 
                     // The label shows the amount with a unit abbreviation and 1 decimal place.
                     if (eAmount > 0)
-                        labKeyong.Text = string.Format("{0}", NumberHelper.StockNumberFormat((double)eAmount, StockNumberMode.单位缩写, 1));
+                        labKeyong.Text = NumberHelper.StockNumberFormat((double)eAmount, StockNumberMode.单位缩写, 1);
                 }
             }
         }
