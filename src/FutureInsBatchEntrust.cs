@@ -241,7 +241,7 @@ namespace O.Menu.Trade.FutureIns
             // 
             // FutureInsBatchEntrust
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF((float)(6F), (float)(12F));
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.oSplitContainer1);
             this.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
@@ -77,20 +76,18 @@ namespace O.Menu.Trade.FutureIns
 
         public PriceType PriceType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                var so = cmb_EntPriceType.GetSelectItem<CmboItem<PriceType, string>>();
+                var selected = cmb_EntPriceType.GetSelectItem<CmboItem<PriceType, string>>();
                 // When nothing is selected, the price type falls back to Normal, the first item in
                 // the list.
-                return (so == null) ? PriceType.Normal : so.Key;
+                return (selected == null) ? PriceType.Normal : selected.Key;
             }
         }
 
 
         public double PriceRate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
                 // The spinner holds a percentage, so the result is a multiplier: 1.5 gives 1 +
@@ -103,30 +100,27 @@ namespace O.Menu.Trade.FutureIns
 
         public BatchEntrustAmountType AmountType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                var so = cmb_EntAmountDesType.GetSelectItem<CmboItem<BatchEntrustAmountType, string>>();
+                var selected = cmb_EntAmountDesType.GetSelectItem<CmboItem<BatchEntrustAmountType, string>>();
                 // When nothing is selected, the amount type falls back to Scale, the list default.
-                return (so == null) ? BatchEntrustAmountType.Scale : so.Key;
+                return (selected == null) ? BatchEntrustAmountType.Scale : selected.Key;
             }
         }
 
         public double AmountRate
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return (double) (num_AmountRatio.Value/100.0M); }
         }
 
         public BatchEntrustOutPriceLimitOption OutPriceLimitOption
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                var so = cmb_OutPriceLimitOption.GetSelectItem<CmboItem<BatchEntrustOutPriceLimitOption, string>>();
+                var selected = cmb_OutPriceLimitOption.GetSelectItem<CmboItem<BatchEntrustOutPriceLimitOption, string>>();
                 // When nothing is selected, this falls back to doing nothing for prices beyond
                 // limits.
-                return (so == null) ? BatchEntrustOutPriceLimitOption.OutPriceIgnore : so.Key;
+                return (selected == null) ? BatchEntrustOutPriceLimitOption.OutPriceIgnore : selected.Key;
             }
         }
 
@@ -134,7 +128,6 @@ namespace O.Menu.Trade.FutureIns
 
         #region .ctor
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FutureInsBatchEntrustPanel()
         {
             InitializeComponent();
@@ -144,19 +137,18 @@ namespace O.Menu.Trade.FutureIns
 
         #region public methods
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Init()
         {
             // Exceptions raised in async work are shown as a message box on the parent form.
             _asynManager = new AsyncManager(p => OMsgBoxUtility.ShowException(FindForm(), p, false));
             #region 价格类型
-            var so1 = new List<CmboItem<PriceType, string>>
+            var priceTypeItems = new List<CmboItem<PriceType, string>>
                           {
                               new CmboItem<PriceType, string> {Key = PriceType.Normal, Value = "通用"},
                               new CmboItem<PriceType, string> {Key = PriceType.Ask, Value = "卖一价"},
                               new CmboItem<PriceType, string> {Key = PriceType.Bid, Value = "买一价"}
                           };
-            cmb_EntPriceType.DataSource = so1;
+            cmb_EntPriceType.DataSource = priceTypeItems;
             cmb_EntPriceType.KeyName = "Key";
             cmb_EntPriceType.VisibleKeyName = "Key";
             cmb_EntPriceType.VisibleColumnNames = "Key";
@@ -175,14 +167,14 @@ namespace O.Menu.Trade.FutureIns
 
             #region 下单指定金额按么...
 
-            var so2 = new List<CmboItem<BatchEntrustAmountType, string>>
+            var amountTypeItems = new List<CmboItem<BatchEntrustAmountType, string>>
                           {
                               new CmboItem<BatchEntrustAmountType, string>
                                   {Key = BatchEntrustAmountType.Scale, Value = "可用比例"},
                               new CmboItem<BatchEntrustAmountType, string>
                                   {Key = BatchEntrustAmountType.Amount, Value = "固定数量"}
                           };
-            cmb_EntAmountDesType.DataSource = so2;
+            cmb_EntAmountDesType.DataSource = amountTypeItems;
             cmb_EntAmountDesType.KeyName = "Key";
             cmb_EntAmountDesType.VisibleKeyName = "Key";
             cmb_EntAmountDesType.VisibleColumnNames = "Key";
@@ -200,14 +192,14 @@ namespace O.Menu.Trade.FutureIns
 
             #region 越价处理
 
-            var so3 = new List<CmboItem<BatchEntrustOutPriceLimitOption, string>>
+            var outPriceLimitItems = new List<CmboItem<BatchEntrustOutPriceLimitOption, string>>
                           {
                               new CmboItem<BatchEntrustOutPriceLimitOption, string>
                                   {Key = BatchEntrustOutPriceLimitOption.OutPriceIgnore, Value = "不操作"},
                               new CmboItem<BatchEntrustOutPriceLimitOption, string>
                                   {Key = BatchEntrustOutPriceLimitOption.OutPriceSpecified, Value = "设定价格"}
                           };
-            cmb_OutPriceLimitOption.DataSource = so3;
+            cmb_OutPriceLimitOption.DataSource = outPriceLimitItems;
             cmb_OutPriceLimitOption.KeyName = "Key";
             cmb_OutPriceLimitOption.VisibleKeyName = "Key";
             cmb_OutPriceLimitOption.VisibleColumnNames = "Key";
@@ -223,14 +215,12 @@ namespace O.Menu.Trade.FutureIns
             grv_Preview.FocusedRowChanged += grv_Preview_FocusedRowChanged;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnPreview_Click(object sender, EventArgs e)
         {
             if (PreviewEvent != null)
                 PreviewEvent.Invoke(sender, e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnReset_Click(object sender, EventArgs e)
         {
             cmb_EntPriceType.ItemIndex = 0;
@@ -241,12 +231,10 @@ namespace O.Menu.Trade.FutureIns
             num_AmountRatio.Value = 100;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnSet_Click(object sender, EventArgs e)
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Preview_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
             try
@@ -298,7 +286,6 @@ namespace O.Menu.Trade.FutureIns
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Preview_CellValueChanging(object sender, CellValueChangedEventArgs e)
         {
             if (e.Column.FieldName.Equals("Select"))
@@ -361,11 +348,10 @@ namespace O.Menu.Trade.FutureIns
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Preview_CustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
         {
-            var focus = grv_Preview.GetRow(e.RowHandle) as InsEntrustBatchPreviewViewModel;
-            if (focus == null)
+            var row = grv_Preview.GetRow(e.RowHandle) as InsEntrustBatchPreviewViewModel;
+            if (row == null)
                 return;
 
             if (e.Column.FieldName.Equals("EntrustPrice"))
@@ -373,12 +359,12 @@ namespace O.Menu.Trade.FutureIns
                 var rpiPrice = new ORepositoryItemSpinEdit();
                 // The price editor shows as many decimals as the row's Scale, for example "N2" for
                 // a Scale of 2.
-                rpiPrice.EditMask = "N" + focus.Scale;
+                rpiPrice.EditMask = "N" + row.Scale;
                 rpiPrice.MaxValue = 99999999;
                 rpiPrice.MinValue = 0;
                 // Each spin step moves the price by one price interval of the contract, looked up
                 // by market and report code.
-                rpiPrice.Increment = (decimal) FutureCommonService.GetService().GetPriceInterval(focus.Stock.MarketNo, focus.Stock.ReportCode);
+                rpiPrice.Increment = (decimal) FutureCommonService.GetService().GetPriceInterval(row.Stock.MarketNo, row.Stock.ReportCode);
                 rpiPrice.EditFormat.FormatType = FormatType.Numeric;
                 if (e != null)
                     e.RepositoryItem = rpiPrice;
@@ -391,7 +377,7 @@ namespace O.Menu.Trade.FutureIns
                 rpiAmount.Increment = 1.0M;
                 // The amount can never be spun above the quantity not yet entrusted on this row,
                 // and never below zero.
-                rpiAmount.MaxValue = (decimal) focus.UnEntrustAmount;
+                rpiAmount.MaxValue = (decimal) row.UnEntrustAmount;
                 rpiAmount.MinValue = 0;
                 rpiAmount.EditFormat.FormatType = FormatType.Numeric;
                 if (e != null)
@@ -399,7 +385,6 @@ namespace O.Menu.Trade.FutureIns
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void grv_Preview_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
             if (FocusedInsStockChanged != null)
@@ -414,7 +399,6 @@ namespace O.Menu.Trade.FutureIns
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void GeneratePreviewData()
         {
             var context = BatchInsPreviewContext.Instance;
@@ -432,7 +416,6 @@ namespace O.Menu.Trade.FutureIns
             _asynManager.BeginInvoke(AsyncBeginPreviewGenerate);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AsyncBeginPreviewGenerate(AsyncContext asyncContext)
         {
             // The stop flag is checked between stages so that a build cancelled by a newer preview
@@ -449,7 +432,6 @@ namespace O.Menu.Trade.FutureIns
             _asynManager.CallView(AfterPreviewGenerate);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void GeneratePreviewPipeFlows()
         {
             // Old modules are cleared first. Without this, each preview would add the stages again
@@ -465,14 +447,12 @@ namespace O.Menu.Trade.FutureIns
             FutureInsContext.Get<BatchInsPreviewService>().AddFlowModule(FutureInsContext.Get<BatchInsPreviewService>().GenerateSummary);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AfterPreviewGenerate()
         {
             SetSummaryPanel();
             if (AfterPreviewEvent != null) AfterPreviewEvent();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetSummaryPanel()
         {
             // Layout is held while several labels change, then done once.
@@ -500,7 +480,6 @@ namespace O.Menu.Trade.FutureIns
             ResumeLayout();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetAfterPreviewMode()
         {
             SuspendLayout();
@@ -533,7 +512,6 @@ namespace O.Menu.Trade.FutureIns
             grv_Preview.CellValueChanging += grv_Preview_CellValueChanging;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetBeforePreviewMode()
         {
             SuspendLayout();
@@ -561,7 +539,6 @@ namespace O.Menu.Trade.FutureIns
             grv_Preview.CellValueChanging -= grv_Preview_CellValueChanging;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Binding an empty list clears the preview rows before the panel goes back to
@@ -570,7 +547,6 @@ namespace O.Menu.Trade.FutureIns
             SetBeforePreviewMode();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void RefreshData()
         {
             // The grid is refreshed before the summary, so the totals are shown over up-to-date
@@ -583,7 +559,6 @@ namespace O.Menu.Trade.FutureIns
 
         #region Component Designer generated code
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -593,7 +568,6 @@ namespace O.Menu.Trade.FutureIns
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.paramToolPanel = new OPanel();

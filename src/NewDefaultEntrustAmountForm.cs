@@ -66,34 +66,34 @@ namespace O.Menu.Trade.FutureIns
 
             if (dialog.ShowDialog(parent) == DialogResult.OK)
             {
-                var s = new DefaultHandNum();
+                var handNum = new DefaultHandNum();
                 if (dialog.cmb维度.GetSelectItem() == null)
                 {
                     dialog.Dispose();
                     return null;
                 }
 
-                s.DefaultHandNumSetDimension = ((SettingDimension)dialog.cmb维度.GetSelectItem()).Key;
-                if (s.DefaultHandNumSetDimension == DefaultHandNumSetDimension.FutureKind)
+                handNum.DefaultHandNumSetDimension = ((SettingDimension)dialog.cmb维度.GetSelectItem()).Key;
+                if (handNum.DefaultHandNumSetDimension == DefaultHandNumSetDimension.FutureKind)
                 {
-                    var ss = (DictionaryCache)dialog.cmb品种.GetSelectItem();
-                    var t = 0;
+                    var kind = (DictionaryCache)dialog.cmb品种.GetSelectItem();
+                    var kindId = 0;
                     // When SubDicNo is not an integer, FutureKindId stays unset instead of
                     // throwing.
-                    if (int.TryParse(ss.SubDicNo, out t))
+                    if (int.TryParse(kind.SubDicNo, out kindId))
                     {
-                        s.FutureKindId = t;
+                        handNum.FutureKindId = kindId;
                     }
                 }
                 else
                 {
-                    s.ReportCode = dialog.cmb代码.StandardContract.ReportCode;
+                    handNum.ReportCode = dialog.cmb代码.StandardContract.ReportCode;
                 }
                 
-                s.Amount = dialog.num手数.ToInt32();
-                s.QuickCode = dialog.txt快捷代码.Value;
+                handNum.Amount = dialog.num手数.ToInt32();
+                handNum.QuickCode = dialog.txt快捷代码.Value;
                 dialog.Dispose();
-                return s;
+                return handNum;
             }
             else
             {
